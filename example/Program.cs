@@ -1,4 +1,4 @@
-// The host's part: the scenes that the Unity editor would hold, and the words played.
+// The host's part: the Menu and Game scenes, and the words a player plays.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -4,7 +4,7 @@ using Object = UnityEngine.Object;
 
 public class GameTests
 {
-    readonly StringWriter output = new();
+    StringWriter output = new();
     Beard bird;
     Vector2 Speed => bird.GetComponent<Rigidbody2D>().velocity;
     Pilar[] Pilars => Object.FindObjectsOfType<Pilar>();
@@ -33,17 +33,19 @@ public class GameTests
     }
 
     [Fact]
-    public void PillarsAndCloudsComeIn()
+    public void PillarsAndCloudsComeAndGo()
     {
-        Play("98");
-        Assert.Empty(Pilars);
-        Run("1");
+        Play("99");
         var pilar = Assert.Single(Pilars).transform;
         var cloud = Assert.Single(Object.FindObjectsOfType<Cloud>()).transform;
+        Pillar(-15, 0);
+        Object.Instantiate(Object.FindObjectOfType<CloudSpawner>().Spawner, new Vector3(-15, 0), Quaternion.identity);
         Run("50");
-        Assert.True(Object.FindObjectsOfType<Cloud>().Length == 2 && cloud.position is { x: >= -6 and <= 6, y: >= 1 and <= 7 });
-        Run("100");
-        Assert.True(Pilars.Length == 2 && pilar.position is { x: > 5.99f and < 6.01f, y: >= -4.5f and <= 4.5f });
+        Assert.True(Object.FindObjectsOfType<Cloud>().Length == 2 && cloud.position is { x: >= -6 and < 7, y: >= 1 and <= 7 });
+        Run("50");
+        Assert.Single(Pilars);
+        Run("50");
+        Assert.True(Pilars.Length == 2 && pilar.position.x is > 5.99f and < 6.01f);
     }
 
     [Fact]

@@ -3,7 +3,7 @@ namespace UnityEngine.SceneManagement;
 
 public static class SceneManager
 {
-    public static readonly Dictionary<string, Action> scenes = new();
+    public static Dictionary<string, Action> scenes = new();
 
     public static void LoadScene(string name)
     {

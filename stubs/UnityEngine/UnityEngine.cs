@@ -52,7 +52,7 @@ public class Rigidbody2D : Component
 
 public class Object
 {
-    internal static readonly List<Component> all = new();
+    internal static List<Component> all = new();
 
     public static void Destroy(Object o) => all.RemoveAll(c => c == o || c.gameObject == o);
     public static T[] FindObjectsOfType<T>() => all.Where(c => c.gameObject.activeSelf).OfType<T>().ToArray();
@@ -104,7 +104,7 @@ public class MonoBehaviour : Component
 public static class Engine
 {
     internal static double time;
-    internal static readonly List<(MonoBehaviour b, string method, double due, float rate)> invokes = new();
+    internal static List<(MonoBehaviour b, string method, double due, float rate)> invokes = new();
     static HashSet<object> touching = new();
 
     public static void Frame(params KeyCode[] keys)
@@ -131,7 +131,6 @@ public static class Engine
                 float dx = a.transform.position.x + a.offset.x - o.transform.position.x - o.offset.x;
                 float dy = a.transform.position.y + a.offset.y - o.transform.position.y - o.offset.y;
                 float ox = (a.size.x + o.size.x) / 2 - Math.Abs(dx), oy = (a.size.y + o.size.y) / 2 - Math.Abs(dy);
-                // Told once until they part; n points from o to a.
                 if (Math.Min(ox, oy) > 0 && now.Add((a, o)) && !touching.Contains((a, o)))
                 {
                     var n = ox < oy ? new Vector2(Math.Sign(dx), 0) : new Vector2(0, Math.Sign(dy));
