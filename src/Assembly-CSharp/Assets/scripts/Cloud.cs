@@ -2,12 +2,10 @@ using UnityEngine;
 
 public class Cloud : MonoBehaviour
 {
-    Vector3 vec;
     public float spead;
     // Start is called before the first frame update
     void Start()
     {   
-        vec = new Vector3(transform.position.x,transform.position.y, 1);
         spead = Random.Range(2f,6f);
     }
 

@@ -8,9 +8,6 @@ public class CloudSpawner : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        float x = transform.position.x;
-        float y = transform.position.y;
-        vec = new Vector2(x,y);
         InvokeRepeating("ClSpawn", 0f, 3f);
     }
 
