@@ -6,12 +6,12 @@ public class Beard : MonoBehaviour
     public float MaxSpeed = 8f;    
     public float JumpForce = 6f;
     private bool alive = true;
-    private Rigidbody2D be;
+    private Rigidbody2D body;
     public BoxCollider2D colide;
     public Animator animator;
     public AudioSource audioSource;
     private bool play;
-    private bool Tutorial;
+    private bool hideTutorial;
     private Vector2 direction;
     public GameObject button1;
     public GameObject button2;
@@ -20,7 +20,7 @@ public class Beard : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        be = GetComponent<Rigidbody2D>();
+        body = GetComponent<Rigidbody2D>();
         alive = true;        
         Physics2D.gravity = new Vector2(0, 0);
         animator.SetBool("Alive", true);
@@ -33,37 +33,37 @@ public class Beard : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(play && Tutorial)
+        if(play && hideTutorial)
         {
             Physics2D.gravity = new Vector2(0, -10f);
             tutorial.SetActive(false); 
-            Tutorial = false;         
+            hideTutorial = false;         
         }
 
         if(Input.GetKeyDown(KeyCode.Space))
         {
             play = true;
-            Tutorial = true;
+            hideTutorial = true;
         }
         
         if(Input.GetKeyDown(KeyCode.Space) && alive && play)
             {                
                               
                 //jump
-                be.AddForce(new Vector2(0, JumpForce), ForceMode2D.Impulse);
+                body.AddForce(new Vector2(0, JumpForce), ForceMode2D.Impulse);
                 
                 //spped check
-                if (be.velocity.magnitude > MaxSpeed)
+                if (body.velocity.magnitude > MaxSpeed)
                 {
-                    be.velocity = Vector2.ClampMagnitude(be.velocity, MaxSpeed);                
+                    body.velocity = Vector2.ClampMagnitude(body.velocity, MaxSpeed);                
                 }
             }
 
             //fly
-            if(Input.GetKeyDown(KeyCode.H) && !Tutorial && play) 
+            if(Input.GetKeyDown(KeyCode.H) && !hideTutorial && play) 
             {   
               
-                be.AddForce(new Vector2(30f, 0f), ForceMode2D.Impulse);
+                body.AddForce(new Vector2(30f, 0f), ForceMode2D.Impulse);
                 audioSource.Play();
             }
             if(Score_text.ScoreCount > 20)
@@ -107,7 +107,7 @@ public class Beard : MonoBehaviour
         }
         // zatrzymanie ptaka
         Physics2D.gravity = new Vector2(0, 0);                
-        be.velocity = new Vector2(0, 0);
+        body.velocity = new Vector2(0, 0);
         alive = false; 
         Invoke("dying", 2f);
         
