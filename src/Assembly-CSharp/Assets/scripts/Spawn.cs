@@ -5,13 +5,13 @@ public class Spawn : MonoBehaviour
     public GameObject spawn;
     public float tim = 3f;
     public float diff = 1f;
-    float ran;
+    float offset;
     float opt;
     Vector2 vec;
     // Start is called before the first frame update
     void Start()
     {
-        InvokeRepeating("spaw", 2f, tim);
+        InvokeRepeating("SpawnPilar", 2f, tim);
     }
 
     // Update is called once per frame
@@ -19,24 +19,24 @@ public class Spawn : MonoBehaviour
     {
           
     }
-    void spaw()
+    void SpawnPilar()
     {        
         
         opt = Random.Range(-2f, 2f);       
-        if(ran + opt*diff > 4.5f)
+        if(offset + opt*diff > 4.5f)
         {
-            ran -= opt*diff;                       
+            offset -= opt*diff;                       
         }
-        else if (ran + opt*diff  < -4.5f)
+        else if (offset + opt*diff  < -4.5f)
         {
-            ran -= opt*diff;            
+            offset -= opt*diff;            
         }        
         else
         {
-            ran += opt*diff;  
+            offset += opt*diff;  
         }  
         
-        vec = new Vector2(transform.position.x,transform.position.y+ran);
+        vec = new Vector2(transform.position.x,transform.position.y+offset);
         Instantiate(spawn, vec, Quaternion.identity);         
     }
 }
